@@ -373,7 +373,7 @@ public class GameManager : MonoBehaviour
         if (PlayerPrefs.GetInt("HighScorePointByPoint") < score)
         {
             PlayerPrefs.SetInt("HighScorePointByPoint", score);
-            LeaderBoardManager.I.updatehiScore2(score);
+            LeaderBoardManager.I.updatehiScore(score);
         }
 
 

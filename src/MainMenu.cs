@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public class MainMenu : MonoBehaviour
 {
@@ -46,6 +47,15 @@ public class MainMenu : MonoBehaviour
     {
         playButton.SetActive(false);
         Selectionscene.SetActive(true);
+    }
+
+    /// <summary>
+    /// The tutorial's start button: loads the mode that SelectionScreen chose, one build index
+    /// past this menu.
+    /// </summary>
+    public void StartGame()
+    {
+        SceneManager.LoadScene(sceneNumber + 1);
     }
 
     public void LeaderBoard()

@@ -44,6 +44,7 @@ public class SelectionScreen : MonoBehaviour
     }
     public void TopScore()
     {
+        LeaderBoardManager.I.openLeaderBoard();
 
     }
 }
