@@ -144,8 +144,6 @@ public class GameManager : MonoBehaviour
     {
         while (!isgameEnd)
         {
-            // While paused nothing is yielded, so this loop spins without waiting and the frame
-            // never finishes until the pause flag is cleared.
             if (!isGamepaused)
             { 
                 float FishesYValue = Random.Range(-4f, 0.5f);
@@ -172,8 +170,8 @@ public class GameManager : MonoBehaviour
                     fishSpawningTime -= .1f;
                 }
 
-                yield return new WaitForSeconds(fishSpawningTime);
             }
+            yield return new WaitForSeconds(fishSpawningTime);
            
           }
     }
@@ -195,9 +193,9 @@ public class GameManager : MonoBehaviour
                     rightfishSpawningTime -= .001f;
                 }
 
-                yield return new WaitForSeconds(rightfishSpawningTime);
 
             }
+            yield return new WaitForSeconds(rightfishSpawningTime);
 
         }
     }
@@ -307,8 +305,8 @@ public class GameManager : MonoBehaviour
 
 
     /// <summary>
-    /// Unlike the fish loop, the wait here sits outside the pause check, so a paused game still
-    /// waits between checks.
+    /// As in the fish loop, the wait sits outside the pause check, so a paused game still waits
+    /// between checks.
     /// </summary>
     IEnumerator SpawningGarbadges()
     {
@@ -333,8 +331,7 @@ public class GameManager : MonoBehaviour
                     tobegenerated.gameObject.SetActive(true);
 
                 }
-                // This path stops lowering the delay once it reaches 0.7, but UpdateScore also
-                // lowers it and does not check that limit.
+                // This path, like UpdateScore, stops lowering the delay once it reaches 0.7.
                 if (garbadgesSpawningTime > .7f)
                 {
                     garbadgesSpawningTime -= .01f;
@@ -350,7 +347,7 @@ public class GameManager : MonoBehaviour
 
     /// <summary>
     /// Every point scored past 60 in the running total, that is every 61 points, makes spawns
-    /// faster and raises the speed cap by 2, then the total is reset to 0.
+    /// faster, down to a 0.7 delay, and raises the speed cap by 2, then the total is reset to 0.
     /// </summary>
     public void UpdateScore(int increasingScore)
     {
@@ -359,8 +356,8 @@ public class GameManager : MonoBehaviour
         targerscore += increasingScore;
         if (targerscore > 60)
         {
-           fishSpawningTime -= .05f;
-           garbadgesSpawningTime -= .005f;
+           if (fishSpawningTime > .7f) fishSpawningTime -= .05f;
+           if (garbadgesSpawningTime > .7f) garbadgesSpawningTime -= .005f;
             targerscore = 0;
 
             fishesSpeed += 2;

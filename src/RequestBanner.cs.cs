@@ -41,6 +41,7 @@ public class RequestBanner : MonoBehaviour
     {
         string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 
+        if (interstitial != null) interstitial.Destroy();
         interstitial = new InterstitialAd(adUnitId);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);

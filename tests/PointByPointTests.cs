@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Threading.Tasks;
 using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -77,6 +79,21 @@ public class PointByPointTests : GameTest
         GameManager.Instance.UpdateScore(1);
         Assert.Equal(3, PlayGamesPlatform.Instance.scores[PointByPointBoard]);
         Assert.Single(PlayGamesPlatform.Instance.scores);
+    }
+
+    [Fact]
+    public async Task APausedGameStillFinishesItsFramesAndSpawnsFishAgainOnceResumed()
+    {
+        Scenes.PointByPoint();
+        var game = GameManager.Instance;
+        Step();
+        game.isGamepaused = true;
+        Task paused = Task.Run(() => Step(180));
+        Assert.Same(paused, await Task.WhenAny(paused, Task.Delay(5000)));
+        var before = Engine.objects.Where(o => o.name.EndsWith("Fish(Clone)")).ToList();
+        game.isGamepaused = false;
+        Step(180);
+        Assert.Contains(Engine.objects, o => o.name.EndsWith("Fish(Clone)") && !before.Contains(o));
     }
 
     [Fact]
