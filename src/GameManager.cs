@@ -81,14 +81,14 @@ public class GameManager : MonoBehaviour
         // Start places one of each kind up front so the screen is not empty before the first
         // coroutine delay runs out.
         float CloudYValue = Random.Range(3.5f, 4.7f);
-        Transform backCloud = Instantiate(rightClouds[Random.Range(0, rightClouds.Length)], new Vector3(5, CloudYValue, 0), Quaternion.identity) as Transform;
+        Transform backCloud = Instantiate(rightClouds[Random.Range(0, rightClouds.Length)], new Vector3(5, CloudYValue, 0), Quaternion.identity);
         backCloud.gameObject.SetActive(true);
 
         float backFishesYValue = Random.Range(-3.2f, 1.5f);
-        Transform backFish = Instantiate(backFishes[Random.Range(0, backFishes.Length)], new Vector3(0, backFishesYValue, 0), Quaternion.identity) as Transform;
+        Transform backFish = Instantiate(backFishes[Random.Range(0, backFishes.Length)], new Vector3(0, backFishesYValue, 0), Quaternion.identity);
         backFish.gameObject.SetActive(true);
         float wavesYValue = Random.Range(-1f, 1f);
-        Transform wav = Instantiate(waves[Random.Range(0, waves.Length)], new Vector3(0, wavesYValue, 0), Quaternion.identity) as Transform;
+        Transform wav = Instantiate(waves[Random.Range(0, waves.Length)], new Vector3(0, wavesYValue, 0), Quaternion.identity);
         wav.gameObject.SetActive(true);
 
 
@@ -106,10 +106,10 @@ public class GameManager : MonoBehaviour
 
 
         float FishesYValue = Random.Range(-1.5f, 0.5f);
-        Transform fish = Instantiate(fishes[Random.Range(0, fishes.Length)], new Vector3(0, FishesYValue, 0), Quaternion.identity) as Transform;
+        Transform fish = Instantiate(fishes[Random.Range(0, fishes.Length)], new Vector3(0, FishesYValue, 0), Quaternion.identity);
         fish.gameObject.SetActive(true);
         float GarbadgeYValue = Random.Range(-1f, 1f);
-        Transform garbage = Instantiate(rightgarbadges[Random.Range(0, rightgarbadges.Length)], new Vector3(0, GarbadgeYValue, 0), Quaternion.identity) as Transform;
+        Transform garbage = Instantiate(rightgarbadges[Random.Range(0, rightgarbadges.Length)], new Vector3(0, GarbadgeYValue, 0), Quaternion.identity);
         garbage.gameObject.SetActive(true);
         score = 0;
         scoreLabel.text = score.ToString();
@@ -151,14 +151,14 @@ public class GameManager : MonoBehaviour
                 Transform Ctobegenerated;
                 if (direction == 0)
                 {
-                    Ctobegenerated = Instantiate(fishes[Random.Range(0, fishes.Length)], new Vector3(-5, FishesYValue, 0), Quaternion.identity) as Transform;
+                    Ctobegenerated = Instantiate(fishes[Random.Range(0, fishes.Length)], new Vector3(-5, FishesYValue, 0), Quaternion.identity);
                     // The upper bound grows with fishesSpeed, for example 4 at the start and 6
                     // after the first difficulty step.
                     Ctobegenerated.gameObject.GetComponent<Fishes>().speed = Random.Range(2f, fishesSpeed);
                 }
                 else
                 {
-                    Ctobegenerated = Instantiate(rightfishes[Random.Range(0, rightfishes.Length)], new Vector3(18, FishesYValue, 0), Quaternion.identity) as Transform;
+                    Ctobegenerated = Instantiate(rightfishes[Random.Range(0, rightfishes.Length)], new Vector3(18, FishesYValue, 0), Quaternion.identity);
                     Ctobegenerated.gameObject.GetComponent<Fishes>().speed = Random.Range(2f, fishesSpeed);
                 }
 
@@ -185,7 +185,7 @@ public class GameManager : MonoBehaviour
             if (!isGamepaused)
             {
                 float FishesYValue = Random.Range(-2f, 0.5f);
-                Transform tobegenerated = Instantiate(rightfishes[Random.Range(0, rightfishes.Length)], new Vector3(18, FishesYValue, 0), Quaternion.identity) as Transform;
+                Transform tobegenerated = Instantiate(rightfishes[Random.Range(0, rightfishes.Length)], new Vector3(18, FishesYValue, 0), Quaternion.identity);
                 tobegenerated.gameObject.SetActive(true);
                 // At 0.001 per spawn, the delay needs 3000 spawns to fall from 5 to 2.
                 if (rightfishSpawningTime > 2)
@@ -216,7 +216,7 @@ public class GameManager : MonoBehaviour
 
 
 
-                Transform CloudtobeGenerated = Instantiate(clouds[Random.Range(0, clouds.Length)], new Vector3(-5, CloudYValue, 0), Quaternion.identity) as Transform;
+                Transform CloudtobeGenerated = Instantiate(clouds[Random.Range(0, clouds.Length)], new Vector3(-5, CloudYValue, 0), Quaternion.identity);
                 CloudtobeGenerated.gameObject.SetActive(true);
             }
 
@@ -232,7 +232,7 @@ public class GameManager : MonoBehaviour
             if (!isGamepaused)
             {
                 float CloudYValue = Random.Range(3.5f, 4.7f);
-                Transform tobeGenerated = Instantiate(rightClouds[Random.Range(0, rightClouds.Length)], new Vector3(18, CloudYValue, 0), Quaternion.identity) as Transform;
+                Transform tobeGenerated = Instantiate(rightClouds[Random.Range(0, rightClouds.Length)], new Vector3(18, CloudYValue, 0), Quaternion.identity);
                 tobeGenerated.gameObject.SetActive(true);
             }
             cloudSpawningTime = Random.Range(20, 30);
@@ -246,7 +246,7 @@ public class GameManager : MonoBehaviour
             if (!isGamepaused)
             {
                 float backFishesYValue = Random.Range(-6f, -3.6f);
-                Transform tobeGenerated = Instantiate(backFishes[Random.Range(0, backFishes.Length)], new Vector3(-5, backFishesYValue, 0), Quaternion.identity) as Transform;
+                Transform tobeGenerated = Instantiate(backFishes[Random.Range(0, backFishes.Length)], new Vector3(-5, backFishesYValue, 0), Quaternion.identity);
                 tobeGenerated.gameObject.SetActive(true);
             }
             cloudSpawningTime = Random.Range(20, 50);
@@ -260,7 +260,7 @@ public class GameManager : MonoBehaviour
             if (!isGamepaused)
             {
                 float backFishesYValue = Random.Range(-6f, -3.6f);
-                Transform tobeGenerated = Instantiate(rightbackFishes[Random.Range(0, rightbackFishes.Length)], new Vector3(18, backFishesYValue, 0), Quaternion.identity) as Transform;
+                Transform tobeGenerated = Instantiate(rightbackFishes[Random.Range(0, rightbackFishes.Length)], new Vector3(18, backFishesYValue, 0), Quaternion.identity);
                 tobeGenerated.gameObject.SetActive(true);
             }
             cloudSpawningTime = Random.Range(30, 50);
@@ -274,7 +274,7 @@ public class GameManager : MonoBehaviour
             if (!isGamepaused)
             {
                 float WaveYValue = Random.Range(-1f, 1f);
-                Transform tobeGenerated = Instantiate(waves[Random.Range(0, waves.Length)], new Vector3(-5, WaveYValue, 0), Quaternion.identity) as Transform;
+                Transform tobeGenerated = Instantiate(waves[Random.Range(0, waves.Length)], new Vector3(-5, WaveYValue, 0), Quaternion.identity);
                 tobeGenerated.gameObject.SetActive(true);
             }
             cloudSpawningTime = Random.Range(5, 10);
@@ -288,7 +288,7 @@ public class GameManager : MonoBehaviour
             if (!isGamepaused)
             {
                 float WaveYValue = Random.Range(-1f, 1f);
-                Transform tobeGenerated = Instantiate(rightwaves[Random.Range(0, rightwaves.Length)], new Vector3(18, WaveYValue, 0), Quaternion.identity) as Transform;
+                Transform tobeGenerated = Instantiate(rightwaves[Random.Range(0, rightwaves.Length)], new Vector3(18, WaveYValue, 0), Quaternion.identity);
                 tobeGenerated.gameObject.SetActive(true);
             }
             cloudSpawningTime = Random.Range(30, 50);
@@ -318,7 +318,7 @@ public class GameManager : MonoBehaviour
                 int direction = Random.Range(0, 2);
                 if (direction == 0)
                 {
-                    Transform tobegenerated = Instantiate(garbadges[Random.Range(0, garbadges.Length)], new Vector3(-5, GarbadgeYValue, 0), Quaternion.identity) as Transform;
+                    Transform tobegenerated = Instantiate(garbadges[Random.Range(0, garbadges.Length)], new Vector3(-5, GarbadgeYValue, 0), Quaternion.identity);
                     tobegenerated.gameObject.GetComponent<Garbadge>().speed = Random.Range(2f, garbadgeSpeed);
                     tobegenerated.gameObject.SetActive(true);
 
@@ -326,7 +326,7 @@ public class GameManager : MonoBehaviour
                 else
                 {
                     
-                    Transform tobegenerated = Instantiate(rightgarbadges[Random.Range(0, rightgarbadges.Length)], new Vector3(18, GarbadgeYValue, 0), Quaternion.identity) as Transform;
+                    Transform tobegenerated = Instantiate(rightgarbadges[Random.Range(0, rightgarbadges.Length)], new Vector3(18, GarbadgeYValue, 0), Quaternion.identity);
                     tobegenerated.gameObject.GetComponent<Garbadge>().speed = Random.Range(2f, garbadgeSpeed);
                     tobegenerated.gameObject.SetActive(true);
 

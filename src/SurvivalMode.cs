@@ -60,11 +60,11 @@ public class SurvivalMode : MonoBehaviour
             Transform tobegenerated;
             if (direction == 0)
             {
-                tobegenerated = Instantiate(survivalStuff[Random.Range(0, survivalStuff.Length)], new Vector3(-5, StuffYValue, 0), Quaternion.identity) as Transform;
+                tobegenerated = Instantiate(survivalStuff[Random.Range(0, survivalStuff.Length)], new Vector3(-5, StuffYValue, 0), Quaternion.identity);
             }
             else
             {
-                tobegenerated = Instantiate(rightSurvivalStuff[Random.Range(0, rightSurvivalStuff.Length)], new Vector3(18, StuffYValue, 0), Quaternion.identity) as Transform;
+                tobegenerated = Instantiate(rightSurvivalStuff[Random.Range(0, rightSurvivalStuff.Length)], new Vector3(18, StuffYValue, 0), Quaternion.identity);
             }
             tobegenerated.gameObject.GetComponent<SeaStuff>().speed = Random.Range(2f, stuffSpeed);
             tobegenerated.gameObject.SetActive(true);
