@@ -126,7 +126,7 @@ public class GameManager : MonoBehaviour
         StartCoroutine(SpawnRightBackFishes());
         StartCoroutine(Spawningwaves());
 
-        StartCoroutine(SpawningLeftFishes());
+        StartCoroutine(SpawningFishes());
         StartCoroutine(SpawningGarbadges());
 
 
@@ -140,7 +140,7 @@ public class GameManager : MonoBehaviour
     /// Spawns from either side at random; the delay shrinks by 0.1 per spawn but never goes below
     /// 0.7 through this path.
     /// </summary>
-    IEnumerator SpawningLeftFishes()
+    IEnumerator SpawningFishes()
     {
         while (!isgameEnd)
         {

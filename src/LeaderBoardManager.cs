@@ -38,7 +38,7 @@ public class LeaderBoardManager : MonoBehaviour
     /// <summary>
     /// Update calls this every frame, so a sign-in request is made on every frame.
     /// </summary>
-    void Led()
+    void SignIn()
     {
         Social.localUser.Authenticate(success =>
         {
@@ -94,6 +94,6 @@ public class LeaderBoardManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Led();
+        SignIn();
     }
 }
