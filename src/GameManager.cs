@@ -35,10 +35,10 @@ public class GameManager : MonoBehaviour
     public Transform[] garbadges;
     public Transform[] rightgarbadges;
     /// <summary>
-    /// Several unrelated coroutines overwrite this field with their own random wait, so its value
-    /// is whichever coroutine wrote last.
+    /// The cloud, back fish and wave spawners each write their own random wait here before waiting,
+    /// so its value is whichever wrote last.
     /// </summary>
-    float cloudSpawningTime  ;
+    float backgroundSpawningTime  ;
     float fishSpawningTime ;
     float rightfishSpawningTime;
     float garbadgesSpawningTime;
@@ -71,7 +71,7 @@ public class GameManager : MonoBehaviour
         garbadgeCounter = 0;
         isgameEnd = false;
         isGamepaused = false;
-        cloudSpawningTime = 1f;
+        backgroundSpawningTime = 1f;
         fishSpawningTime = 2;
         rightfishSpawningTime = 5;
         garbadgesSpawningTime = 2.5f;
@@ -221,8 +221,8 @@ public class GameManager : MonoBehaviour
             }
 
             // A fresh random 15 to 20 seconds each round, so the clouds are not evenly spaced.
-            cloudSpawningTime = Random.Range(15f, 20f);
-            yield return new WaitForSeconds(cloudSpawningTime);
+            backgroundSpawningTime = Random.Range(15f, 20f);
+            yield return new WaitForSeconds(backgroundSpawningTime);
         }
     }
     IEnumerator SpawnRightClouds()
@@ -235,8 +235,8 @@ public class GameManager : MonoBehaviour
                 Transform tobeGenerated = Instantiate(rightClouds[Random.Range(0, rightClouds.Length)], new Vector3(18, CloudYValue, 0), Quaternion.identity);
                 tobeGenerated.gameObject.SetActive(true);
             }
-            cloudSpawningTime = Random.Range(20, 30);
-            yield return new WaitForSeconds(cloudSpawningTime);
+            backgroundSpawningTime = Random.Range(20, 30);
+            yield return new WaitForSeconds(backgroundSpawningTime);
         }
     }
     IEnumerator SpawnBackFishes()
@@ -249,8 +249,8 @@ public class GameManager : MonoBehaviour
                 Transform tobeGenerated = Instantiate(backFishes[Random.Range(0, backFishes.Length)], new Vector3(-5, backFishesYValue, 0), Quaternion.identity);
                 tobeGenerated.gameObject.SetActive(true);
             }
-            cloudSpawningTime = Random.Range(20, 50);
-            yield return new WaitForSeconds(cloudSpawningTime);
+            backgroundSpawningTime = Random.Range(20, 50);
+            yield return new WaitForSeconds(backgroundSpawningTime);
         }
     }
     IEnumerator SpawnRightBackFishes()
@@ -263,8 +263,8 @@ public class GameManager : MonoBehaviour
                 Transform tobeGenerated = Instantiate(rightbackFishes[Random.Range(0, rightbackFishes.Length)], new Vector3(18, backFishesYValue, 0), Quaternion.identity);
                 tobeGenerated.gameObject.SetActive(true);
             }
-            cloudSpawningTime = Random.Range(30, 50);
-            yield return new WaitForSeconds(cloudSpawningTime);
+            backgroundSpawningTime = Random.Range(30, 50);
+            yield return new WaitForSeconds(backgroundSpawningTime);
         }
     }
     IEnumerator Spawningwaves()
@@ -277,8 +277,8 @@ public class GameManager : MonoBehaviour
                 Transform tobeGenerated = Instantiate(waves[Random.Range(0, waves.Length)], new Vector3(-5, WaveYValue, 0), Quaternion.identity);
                 tobeGenerated.gameObject.SetActive(true);
             }
-            cloudSpawningTime = Random.Range(5, 10);
-            yield return new WaitForSeconds(cloudSpawningTime);
+            backgroundSpawningTime = Random.Range(5, 10);
+            yield return new WaitForSeconds(backgroundSpawningTime);
         }
     }
     IEnumerator SpawningRightwaves()
@@ -291,8 +291,8 @@ public class GameManager : MonoBehaviour
                 Transform tobeGenerated = Instantiate(rightwaves[Random.Range(0, rightwaves.Length)], new Vector3(18, WaveYValue, 0), Quaternion.identity);
                 tobeGenerated.gameObject.SetActive(true);
             }
-            cloudSpawningTime = Random.Range(30, 50);
-            yield return new WaitForSeconds(cloudSpawningTime);
+            backgroundSpawningTime = Random.Range(30, 50);
+            yield return new WaitForSeconds(backgroundSpawningTime);
         }
     }
 
